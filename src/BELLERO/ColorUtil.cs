@@ -1,0 +1,12 @@
+using System.Drawing;
+
+namespace BELLERO
+{
+    public static class ColorUtil
+    {
+        public static Color Gray(int value)
+        {
+            return Color.FromArgb(value, value, value);
+        }
+    }
+}
