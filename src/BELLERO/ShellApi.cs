@@ -18,6 +18,61 @@ namespace BELLERO
 		}
 	}
 	/// <summary>
+	/// Filled by SHGetFileInfo; ANSI like the SHGetFileInfo declarations below.
+	/// </summary>
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Ansi )]
+	public struct SHFILEINFO
+	{
+		public IntPtr hIcon;
+		public int iIcon;
+		public uint dwAttributes;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = ShellApi.MAX_PATH )]
+		public string szDisplayName;
+		[MarshalAs( UnmanagedType.ByValTStr, SizeConst = 80 )]
+		public string szTypeName;
+	}
+	[StructLayout( LayoutKind.Sequential, CharSet = CharSet.Unicode )]
+	public struct SHFILEOPSTRUCT
+	{
+		public IntPtr hwnd;
+		public FO wFunc;
+		public string pFrom;
+		public string pTo;
+		public ushort fFlags;
+		[MarshalAs( UnmanagedType.Bool )]
+		public bool fAnyOperationsAborted;
+		public IntPtr hNameMappings;
+		public string lpszProgressTitle;
+	}
+	[Flags]
+	public enum SHGFI : uint
+	{
+	}
+	[Flags]
+	public enum SFGAO : uint
+	{
+	}
+	public enum SW : int
+	{
+	}
+	[Flags]
+	public enum SHCNE : uint
+	{
+	}
+	[Flags]
+	public enum SHCNF : uint
+	{
+	}
+	public enum STRRET_TYPE : uint
+	{
+	}
+	[ComImport]
+	[Guid( "000214E6-0000-0000-C000-000000000046" )]
+	[InterfaceType( ComInterfaceType.InterfaceIsIUnknown )]
+	public interface IShellFolder
+	{
+	}
+	/// <summary>
 	/// P/Invoke declarations for the shell; pointers these calls return must be freed by the
 	/// caller.
 	/// </summary>

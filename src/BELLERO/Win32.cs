@@ -89,6 +89,21 @@ namespace BELLERO
 		RENAME = 0x0004
 	}
 
+	/// <summary>
+	/// Window messages.
+	/// </summary>
+	public enum WM: uint
+	{
+		COPYDATA = 0x004A,
+		USER     = 0x0400,
+	}
+
+	[Flags]
+	public enum WindowStyles: uint
+	{
+		WS_BORDER = 0x00800000,
+	}
+
 	public interface ICounter
 	{
 		void Increment();

@@ -146,9 +146,9 @@ namespace HTMLGenerator
 			{
 				new FormError().ShowDialog(owner, "", ex);
 			}
-			ListUtil.Pad<string>(this.FnamePostfixHistory, Settings.Default.FnamePostfixHistory);
-			ListUtil.Pad<string>(this.IndexFnameHistory, Settings.Default.IndexFnameHistory);
-			ListUtil.AdjustSize<int>(this.ResultColumnWidthes, Settings.Default.ResultColumnWidthes);
+			ListUtil.Pad<string>(this.FnamePostfixHistory, Default.FnamePostfixHistory);
+			ListUtil.Pad<string>(this.IndexFnameHistory, Default.IndexFnameHistory);
+			ListUtil.AdjustSize<int>(this.ResultColumnWidthes, Default.ResultColumnWidthes);
 			return result;
 		}
 
@@ -194,17 +194,17 @@ namespace HTMLGenerator
 		/// These fields start from the designer defaults; ResultColumnWidthes is sized from the
 		/// defaults in LoadSettings instead.
 		/// </summary>
-		public WindowLocation WindowLocation = Settings.Default.WindowLocation;
+		public WindowLocation WindowLocation = Default.WindowLocation;
 
-		public bool TopMost = Settings.Default.TopMost;
+		public bool TopMost = Default.TopMost;
 
-		public WindowSetting ResultWindowSetting = Settings.Default.ResultWindowSetting;
+		public WindowSetting ResultWindowSetting = Default.ResultWindowSetting;
 
 		public List<int> ResultColumnWidthes = new List<int>();
 
-		public bool ShowOnlyUpdatedResult = Settings.Default.ShowOnlyUpdatedResult;
+		public bool ShowOnlyUpdatedResult = Default.ShowOnlyUpdatedResult;
 
-		public bool ResultTopMost = Settings.Default.ResultTopMost;
+		public bool ResultTopMost = Default.ResultTopMost;
 
 		public string Magic0 = "";
 

@@ -46,14 +46,14 @@ namespace BELLERO.Text {
 						// only the separator line raises no record events.
 						if (numRec == numEndedRec) {
 							++ numRec;
-							e = Args(sr);
+							e = Args(sr, null);
 							OnBeginRecord(e);
 							if (e.Cancel) return false;
 						}
 						if (sep == line) {
 							if (num == 0) {
 								++numEndedRec;
-								e = Args(sr);
+								e = Args(sr, null);
 								OnEndRecord(e);
 								if (e.Cancel) return false;
 								++rowNo;
@@ -91,7 +91,7 @@ namespace BELLERO.Text {
 					num = 0;
 				}
 				if (numRec > numEndedRec) {
-					e = Args(sr);
+					e = Args(sr, null);
 					OnEndRecord(e);
 					if (e.Cancel) return false;
 				}

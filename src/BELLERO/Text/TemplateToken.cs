@@ -2,6 +2,14 @@ using System;
 
 namespace BELLERO.Text
 {
+    public enum TemplateTokenType
+    {
+        Char,
+        NewLine,
+        BracketBegin,
+        BracketEnd,
+    }
+
     /// <summary>
     /// One unit produced by TemplateText.Read; Bracket is an index into TemplateText.Brackets and
     /// is meaningful only for bracket tokens.

@@ -9,6 +9,30 @@ using BELLERO.Text.Properties;
 
 namespace BELLERO.Text
 {
+    public enum TemplateVariableType
+    {
+        Normal,
+        Include,
+        If,
+    }
+
+    /// <summary>
+    /// Options of a template variable; one flag for each option character.
+    /// </summary>
+    [Flags]
+    public enum TemplateVariableFlags
+    {
+        None = 0,
+        IgnoreFileNotFound = 0x01,	// ?
+        EncodeLt = 0x02,			// <
+        EncodeGt = 0x04,			// >
+        ConvertTab = 0x08,			// t
+        EncodeAll = 0x10,			// *
+        AppendBr = 0x20,			// b
+        Execute = 0x40,				// x
+        IfFname = 0x80,				// 〔?name:...〕
+    }
+
     /// <summary>
     /// One parsed bracket expression. Value includes its own opening and closing bracket
     /// characters, which is why the parsers skip the first and last character.

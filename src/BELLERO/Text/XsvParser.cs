@@ -16,6 +16,8 @@ namespace BELLERO.Text
 		public int Col= -1;
 	}
 
+	public delegate void XsvEventHandler(object sender, XsvEventArgs e);
+
 	/// <summary>
 	/// Parsers keep their position in these counters, and every event snapshots them through Args.
 	/// </summary>
