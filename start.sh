@@ -8,8 +8,14 @@ cd "$(dirname "$0")"
 export PATH="$PWD/stubs/bin:$PATH"
 # The program's paths use backslashes.
 export MONO_IOMAP=all
+exe="$PWD/build/HTMLGenerator.exe"
+# The program finds its data folder by cutting Windows paths, which gives the current folder
+# here: its settings, registration and sign-in files go to this per-user folder.
+data="${XDG_DATA_HOME:-$HOME/.local/share}/HTMLGenerator"
+mkdir -p "$data"
+cd "$data"
 if [ -n "$DISPLAY" ]; then
-	exec mono build/HTMLGenerator.exe "$@"
+	exec mono "$exe" "$@"
 else
-	exec xvfb-run -a mono build/HTMLGenerator.exe "$@"
+	exec xvfb-run -a mono "$exe" "$@"
 fi

@@ -91,7 +91,8 @@ namespace BELLERO
 				return false;
 			}
 			// A valid Base64 hash of the wrong length or value just fails verification.
-			return csp.VerifyHash( sigBytes, "SHA1", hashBytes );
+			// The OID, which every runtime accepts; Mono refuses the name "SHA1" here.
+			return csp.VerifyHash( sigBytes, CryptoConfig.MapNameToOID( "SHA1" ), hashBytes );
 		}
 		#region パスワード作成用のコマンドライン
 		/// <summary>

@@ -10,5 +10,5 @@ fi
 src="$(dirname "$0")/win32.c"
 mkdir -p "$1"
 CFLAGS="-shared -fPIC -O2 -Wall -Wextra -fvisibility=hidden"
-gcc $CFLAGS -DSTUB_SHELL32 -o "$1/libshell32.so" "$src" -lgdiplus -lpthread
+gcc $CFLAGS -DSTUB_SHELL32 -o "$1/libshell32.so" "$src" -lgdiplus
 gcc $CFLAGS -DSTUB_USER32 -o "$1/libuser32.so" "$src" -lgdiplus

@@ -24,7 +24,6 @@
 #include <stdint.h>
 #include <stddef.h>
 #include <string.h>
-#include <pthread.h>
 
 #define EXPORT __attribute__((visibility("default")))
 
@@ -38,7 +37,6 @@ typedef int PixelFormat;
 
 #define GDIP_OK 0
 #define PixelFormat32bppARGB 0x0026200A
-#define ImageLockModeWrite 2
 
 typedef struct {
 	uint32_t GdiplusVersion;
@@ -52,30 +50,15 @@ typedef struct {
 	void *NotificationUnhook;
 } GdiplusStartupOutput;
 
-typedef struct {
-	int X, Y, Width, Height;
-} GpRect;
-
-typedef struct {
-	uint32_t Width;
-	uint32_t Height;
-	int32_t Stride;
-	PixelFormat PixelFormat;
-	void *Scan0;
-	uintptr_t Reserved;
-} BitmapData;
-
 extern GpStatus GdiplusStartup(uintptr_t *token, const GdiplusStartupInput *input, GdiplusStartupOutput *output);
 extern GpStatus GdipCreateBitmapFromScan0(int width, int height, int stride, PixelFormat format, uint8_t *scan0, GpImage **bitmap);
-extern GpStatus GdipBitmapLockBits(GpImage *bitmap, const GpRect *rect, unsigned int flags, PixelFormat format, BitmapData *data);
-extern GpStatus GdipBitmapUnlockBits(GpImage *bitmap, BitmapData *data);
 extern GpStatus GdipDisposeImage(GpImage *image);
 
 #ifdef STUB_SHELL32
 
 #define ICON_SIZE 32
 
-static pthread_once_t gdiplus_once = PTHREAD_ONCE_INIT;
+static int gdiplus_started;
 
 /* Mono's System.Drawing starts libgdiplus itself, but only once System.Drawing has
    been touched; this call may come first, so start it here (once).  The token is
@@ -85,22 +68,10 @@ static void start_gdiplus(void)
 	uintptr_t token = 0;
 	GdiplusStartupInput input = { 1, NULL, 0, 0 };
 	GdiplusStartupOutput output = { NULL, NULL };
-	GdiplusStartup(&token, &input, &output);
-}
-
-/* Makes every pixel transparent black, whatever the allocation held. */
-static void clear_bitmap(GpImage *bmp)
-{
-	GpRect rect = { 0, 0, ICON_SIZE, ICON_SIZE };
-	BitmapData data;
-	int y;
-
-	memset(&data, 0, sizeof data);
-	if (GdipBitmapLockBits(bmp, &rect, ImageLockModeWrite, PixelFormat32bppARGB, &data) != GDIP_OK)
+	if (gdiplus_started)
 		return;
-	for (y = 0; y < ICON_SIZE; ++y)
-		memset((uint8_t *)data.Scan0 + (ptrdiff_t)y * data.Stride, 0, ICON_SIZE * 4);
-	GdipBitmapUnlockBits(bmp, &data);
+	gdiplus_started = 1;
+	GdiplusStartup(&token, &input, &output);
 }
 
 /* HICON ExtractAssociatedIcon(HINSTANCE hInst, LPWSTR pszIconPath, WORD *piIcon)
@@ -113,10 +84,9 @@ EXPORT void *ExtractAssociatedIcon(void *hInst, const uint16_t *path, uint16_t *
 	(void)path;
 	if (index)
 		*index = 0;
-	pthread_once(&gdiplus_once, start_gdiplus);
+	start_gdiplus();
 	if (GdipCreateBitmapFromScan0(ICON_SIZE, ICON_SIZE, 0, PixelFormat32bppARGB, NULL, &bmp) != GDIP_OK)
 		return NULL;
-	clear_bitmap(bmp);
 	return bmp;
 }
 

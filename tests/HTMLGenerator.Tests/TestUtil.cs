@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using BELLERO;
 
 namespace HTMLGenerator.Tests
 {
@@ -32,6 +33,14 @@ namespace HTMLGenerator.Tests
 		public string File(string name)
 		{
 			return System.IO.Path.Combine(Path, name);
+		}
+
+		/// <summary>
+		/// The file's path with backslashes, as the program builds paths (Mono maps them back).
+		/// </summary>
+		public string WinFile(string name)
+		{
+			return File(name).Replace('/', '\\');
 		}
 
 		public string Read(string name)
@@ -73,6 +82,37 @@ namespace HTMLGenerator.Tests
 				IndexTemplateCodePage = 65001,
 				DataCodePage = 65001,
 			};
+		}
+	}
+
+	/// <summary>
+	/// Points AppInfo's data folder and names at a TempDir and puts every AppInfo value tests
+	/// change back on Dispose, removing the trial's temp record.
+	/// </summary>
+	internal sealed class AppInfoScope : IDisposable
+	{
+		public readonly TempDir Dir = new TempDir();
+		readonly string dataPath = AppInfo.DataPath, configName = AppInfo.ConfigName, unique = AppInfo.UniqueText;
+		readonly string publicKey = AppInfo.PublicKey, hash = AppInfo.Hash;
+		readonly int testDays = AppInfo.TestDays;
+
+		public AppInfoScope()
+		{
+			AppInfo.DataPath = Dir.Path;
+			AppInfo.ConfigName = "test.config";
+			AppInfo.UniqueText = "test-" + Guid.NewGuid().ToString("N");
+		}
+
+		public void Dispose()
+		{
+			System.IO.File.Delete(Path.Combine(Path.GetTempPath(), "_tmp_" + AppInfo.UniqueText));
+			AppInfo.DataPath = dataPath;
+			AppInfo.ConfigName = configName;
+			AppInfo.UniqueText = unique;
+			AppInfo.PublicKey = publicKey;
+			AppInfo.Hash = hash;
+			AppInfo.TestDays = testDays;
+			Dir.Dispose();
 		}
 	}
 }
