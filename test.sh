@@ -6,7 +6,8 @@ cd "$(dirname "$0")"
 ./build.sh
 dotnet build tests/HTMLGenerator.Tests/HTMLGenerator.Tests.csproj -c Release -o build/tests -nologo -v q
 sh stubs/win32/build.sh build/tests
-runner=$(ls -d "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 export MONO_IOMAP=all
 set +e
 xvfb-run -a mono "$runner" build/tests/HTMLGenerator.Tests.dll -noappdomain -xml build/tests/results.xml | tee build/tests/output.txt
