@@ -20,7 +20,6 @@ namespace BELLERO
 		public abstract bool ExecImpl();
 
 		public bool IsRunning { get { return thread != null && thread.IsAlive; } }
-		public bool IsTerminated { get { return terminated; } }
 		/// <summary>
 		/// What ExecImpl returned; false when it threw or has not finished.
 		/// </summary>
