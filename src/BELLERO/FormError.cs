@@ -6,7 +6,7 @@ namespace BELLERO
 {
 	/// <summary>
 	/// Shows an error: the caller's message, then the exception's message and those of its inner
-	/// exceptions.
+	/// exceptions that the text does not hold yet.
 	/// </summary>
 	public partial class FormError : Form
 	{
@@ -45,6 +45,11 @@ namespace BELLERO
 			}
 			for (; e != null; e = e.InnerException)
 			{
+				// A wrapper's text often holds its cause's message already: show it once.
+				if (sb.ToString().Contains(e.Message.Replace("\r\n", "\n").Replace("\n", "\r\n")))
+				{
+					continue;
+				}
 				if (sb.Length > 0)
 				{
 					sb.Append("\r\n\r\n");

@@ -1,7 +1,10 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using BELLERO;
 using Xunit;
 
 namespace HTMLGenerator.Tests
@@ -170,6 +173,24 @@ namespace HTMLGenerator.Tests
 				string message = HTMLGenerator.Properties.Resources.ResourceManager.GetString(resource);
 				Assert.Equal(string.Format(message, 1), task.Exception.InnerException.Message);
 			}
+		}
+
+		[Fact]
+		public void ErrorTextShowsEachCauseOnce()
+		{
+			var makeText = typeof(FormError).GetMethod("MakeText", BindingFlags.NonPublic | BindingFlags.Static);
+			using (var dir = new TempDir())
+			{
+				dir.Write("t.html", "<h1>\r\n《header.inc》【Name】\r\n");
+				var task = Run.NewTask(dir.WinFile("t.html"), dir.Write("data.csv", "Name\r\na\r\n"), dir.File("out"));
+				Run.Task(task);
+				string text = (string)makeText.Invoke(null, new object[] { "", task.Exception });
+				Assert.Equal(task.Exception.Message, text);
+				Assert.Contains("Failed to load the include file", text);
+			}
+			// A wrapper whose text lacks its cause still shows the cause.
+			var open = new Exception("開けませんでした。\r\nx.html", new Exception("Access denied"));
+			Assert.Equal("開けませんでした。\r\nx.html\r\n\r\nAccess denied", (string)makeText.Invoke(null, new object[] { "", open }));
 		}
 	}
 }
