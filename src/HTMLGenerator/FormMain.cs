@@ -75,10 +75,10 @@ namespace HTMLGenerator
 		private void StoreCtrl()
 		{
 			Settings s = Settings.Get;
-			PushText(s.TemplateHistory, comboBoxTemplate);
-			PushText(s.IndexTemplateHistory, comboBoxIndexTemplate);
-			PushText(s.DataHistory, comboBoxData);
-			PushText(s.SaveHistory, comboBoxSave);
+			PushPath(s.TemplateHistory, comboBoxTemplate);
+			PushPath(s.IndexTemplateHistory, comboBoxIndexTemplate);
+			PushPath(s.DataHistory, comboBoxData);
+			PushPath(s.SaveHistory, comboBoxSave);
 			PushText(s.IndexFnameHistory, comboBoxIndexFname);
 			// An empty postfix is a real choice: no extension.
 			s.FnamePostfixHistory.Push(comboBoxFnamePostfix.Text.Trim(), Default.MaxHistory);
@@ -103,6 +103,16 @@ namespace HTMLGenerator
 			}
 			history.Push(text, Default.MaxHistory);
 			history.UpdateItemsAndSelect(cb);
+		}
+
+		/// <summary>
+		/// A path is kept with backslashes, as the program's path code cuts it; GenerateTask does
+		/// the same for page names.
+		/// </summary>
+		private static void PushPath(History<string> history, ComboBox cb)
+		{
+			cb.Text = cb.Text.Replace('/', '\\');
+			PushText(history, cb);
 		}
 
 		private static int SelectedCodePage(ComboBox cb, int current)
@@ -150,8 +160,8 @@ namespace HTMLGenerator
 
 		private void Run()
 		{
-			string savePath = DlgUtil.GetText(comboBoxSave, Properties.Resources.StringErrNoSavePath, true);
 			StoreCtrl();
+			string savePath = DlgUtil.GetText(comboBoxSave, Properties.Resources.StringErrNoSavePath, true);
 			Settings s = Settings.Get;
 
 			GenerateTask t = new GenerateTask();
@@ -389,7 +399,7 @@ namespace HTMLGenerator
 				DlgUtil.SetFilepath(dlg, Settings.Get.LastSettingPath);
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 				{
-					OpenSettingFile(dlg.FileName);
+					OpenSettingFile(dlg.FileName.Replace('/', '\\'));
 				}
 			}
 		}
@@ -402,7 +412,7 @@ namespace HTMLGenerator
 				DlgUtil.SetFilepath(dlg, Settings.Get.LastSettingPath);
 				if (dlg.ShowDialog(this) == DialogResult.OK)
 				{
-					SaveSettingFile(dlg.FileName);
+					SaveSettingFile(dlg.FileName.Replace('/', '\\'));
 				}
 			}
 		}

@@ -1,5 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using BELLERO;
 using Xunit;
@@ -92,6 +95,32 @@ namespace HTMLGenerator.Tests
 				{
 					Settings.Get.ShowOnlyUpdatedResult = onlyUpdated;
 				}
+			}
+		}
+
+		[Fact]
+		public void MainWindowKeepsPathsTypedWithSlashesInTheProgramsForm()
+		{
+			var old = new Settings();
+			old.SetValues(Settings.Get);
+			Settings.Get.SetValues(new Settings());
+			try
+			{
+				using (var form = new FormMain())
+				{
+					Func<string, ComboBox> box = name => (ComboBox)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					box("comboBoxTemplate").Text = "/jobs/site/t.html";
+					box("comboBoxSave").Text = "/jobs/site/out";
+					typeof(FormMain).GetMethod("StoreCtrl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+					Assert.Equal(@"\jobs\site\t.html", box("comboBoxTemplate").Text);
+					var stored = new FileSetting();
+					stored.Store(Settings.Get, @"\jobs\site\job.xml");
+					Assert.Equal(new[] { "t.html", "out" }, new[] { stored.TemplatePath, stored.SavePath });
+				}
+			}
+			finally
+			{
+				Settings.Get.SetValues(old);
 			}
 		}
 	}
