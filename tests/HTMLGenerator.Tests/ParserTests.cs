@@ -45,6 +45,8 @@ namespace HTMLGenerator.Tests
 		[InlineData("a\nb", 65001, true, 65001, "\n")]
 		[InlineData("a\r\nb", 1200, true, 1200, "\r\n")]
 		[InlineData("a\rb", 1201, true, 1201, "\r")]
+		[InlineData("《a》\r\nb", 1200, true, 1200, "\r\n")]
+		[InlineData("「a」\r\nb", 1201, true, 1201, "\r\n")]
 		[InlineData("a\rb", 65001, false, 932, "\r")]
 		[InlineData("a\r\nb", 65001, false, 932, "\r\n")]
 		[InlineData("ab", 65001, false, 932, "default")]

@@ -32,7 +32,7 @@ namespace BELLERO.Text
             format.CodePage = defaultCodePage;
             format.NewLine = defaultNewLine;
 
-            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 var buffer = new byte[256];
                 int length = 0;
@@ -59,6 +59,21 @@ namespace BELLERO.Text
                     {
                         format.CodePage = 65001;
                         format.Bom = true;
+                    }
+
+                    // UTF-16 is scanned one code unit at a time: a unit whose high byte is zero
+                    // stands for its low byte and any other unit for 0xFF, so a byte inside a
+                    // character such as U+300D is not taken for CR or LF.
+                    if (format.CodePage == 1200 || format.CodePage == 1201)
+                    {
+                        int units = 0;
+                        for (int i = 0; i + 1 < read; i += 2)
+                        {
+                            byte high = buffer[format.CodePage == 1200 ? i + 1 : i];
+                            byte low = buffer[format.CodePage == 1200 ? i : i + 1];
+                            buffer[units++] = high == 0 ? low : (byte)0xFF;
+                        }
+                        read = units;
                     }
 
                     for (int i = 0; i < read; i++)
@@ -94,8 +109,7 @@ namespace BELLERO.Text
                         }
                         else if (buffer[i] == '\n')
                         {
-                            // A bare LF is the first line break, so the file uses LF; the byte
-                            // order mark is not consulted when scanning.
+                            // A bare LF is the first line break, so the file uses LF.
                             format.NewLine = "\n";
                             return format;
                         }

@@ -23,8 +23,9 @@ namespace BELLERO.Text
             FileFormat = TextFileFormat.FromFile(path, defaultCodePage, defaultNewLine);
             var encoding = FileFormat.GetEncoding();
             // The stream is opened separately from the parser so Args can report read progress
-            // against StreamLength.
-            using (var stream = new FileStream(path, FileMode.Open))
+            // against StreamLength. It only reads, so a read-only file or one that another
+            // program is writing can be parsed.
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 using (var parser = new TextFieldParser(stream, encoding))
                 {
