@@ -116,6 +116,14 @@ namespace HTMLGenerator
 					throw e;
 				}
 			}
+			finally
+			{
+				// A cancelled or failed run leaves no index temp file behind either.
+				if (IndexTempPath != null)
+				{
+					File.Delete(IndexTempPath);
+				}
+			}
 		}
 
 		public bool _ExecImpl()
@@ -434,12 +442,8 @@ namespace HTMLGenerator
 			{
 				return;
 			}
-			// Rows with no values produce no output, but ProcessRecord still advances RecordIndex.
-			if (records[1].Count <= 0)
-			{
-				return;
-			}
-
+			// The index's head is written before the first record even when that record has no
+			// values, so Results[0] is always the index.
 			if (indexWriter != null)
 			{
 				if (RecordIndex < 0)
@@ -455,6 +459,15 @@ namespace HTMLGenerator
 					IndexTemplate.Prefix.Write(indexWriter, valueNames, indexRecord);
 					RecordIndex++;
 				}
+			}
+			// Rows with no values produce no output, but ProcessRecord still advances RecordIndex.
+			if (records[1].Count <= 0)
+			{
+				return;
+			}
+
+			if (indexWriter != null)
+			{
 				IndexTemplate.Write(indexWriter, valueNames, records, 1);
 			}
 
@@ -463,25 +476,30 @@ namespace HTMLGenerator
 				string fname = MakeTemplateFname(false);
 				Result result = PushResult(fname);
 				string tempPath = Path.GetTempFileName();
-				// The page is rendered to a temp file so an unchanged page keeps its existing
-				// file.
-				Template.Write(tempPath, valueNames, records, 1);
-
-				string realPath = PrecreateFile(result.Fname);
 				try
 				{
-					if (FileUtil.CopyIfNotEq(tempPath, realPath))
+					// The page is rendered to a temp file so an unchanged page keeps its existing
+					// file.
+					Template.Write(tempPath, valueNames, records, 1);
+
+					string realPath = PrecreateFile(result.Fname);
+					try
 					{
-						UpdateCount++;
-						result.Updated = true;
+						if (FileUtil.CopyIfNotEq(tempPath, realPath))
+						{
+							UpdateCount++;
+							result.Updated = true;
+						}
+					}
+					catch (Exception e)
+					{
+						throw new Exception(string.Format(Properties.Resources.StringErrCopyFromTemp, e.Message, tempPath, realPath));
 					}
 				}
-				catch (Exception e)
+				finally
 				{
-					throw new Exception(string.Format(Properties.Resources.StringErrCopyFromTemp, e.Message, tempPath, realPath));
+					File.Delete(tempPath);
 				}
-
-				File.Delete(tempPath);
 			}
 		}
 

@@ -62,6 +62,17 @@ namespace HTMLGenerator.Tests
 				Assert.Equal("<h1>Fruits</h1>\r\n<li>Apple</li>\r\n<li>Banana</li>\r\n", dir.Read("out2/fruits.html"));
 				Assert.Equal(new[] { "fruits.html", "a.html", "b.html" }, task.Results.Select(r => r.Fname));
 				Assert.Equal("Banana\r\n", dir.Read("out2/b.html"));
+
+				// A first record with no values still opens the index, and the page after it keeps its own file.
+				data = dir.Write("data.txt", "--\r\nName\r\n--\r\nTitle\r\n--\r\n--\r\n--\r\na\r\n--\r\nApple\r\n--\r\n--\r\n");
+				task = Run.NewTask(dir.File("t.html"), data, dir.File("out3"));
+				task.IndexTemplatePath = dir.Write("i.txt", "--\r\n<ul>\r\n\r\n--\r\n<li>【Title】</li>\r\n\r\n--\r\n</ul>\r\n--\r\n");
+				task.IndexFname = "list.html";
+				Run.Task(task);
+				Assert.Null(task.Exception);
+				Assert.Equal(new[] { "list.html", "a.html" }, task.Results.Select(r => r.Fname));
+				Assert.Equal("<ul>\r\n<li>Apple</li>\r\n</ul>", dir.Read("out3/list.html"));
+				Assert.Equal("Apple\r\n", dir.Read("out3/a.html"));
 			}
 		}
 
