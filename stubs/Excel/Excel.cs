@@ -6,13 +6,6 @@
 
 namespace Excel
 {
-	/// <summary>Direction for <see cref="Range.End"/>.</summary>
-	public enum XlDirection
-	{
-		xlDown = -4121,
-		xlToRight = -4161,
-	}
-
 	/// <summary>The spreadsheet application.</summary>
 	public interface Application
 	{
@@ -58,16 +51,9 @@ namespace Excel
 		int Count { get; }
 		int Row { get; }
 		int Column { get; }
+		Range Rows { get; }
+		Range Columns { get; }
 		string Text { get; }
 		Range this[object RowIndex, object ColumnIndex] { get; }
-		/// <summary>Called as <c>End[XlDirection.xlDown]</c>.</summary>
-		RangeEnd End { get; }
-	}
-
-	/// <summary>The type of <see cref="Range.End"/>: the cell at the end of the region
-	/// in a given direction.</summary>
-	public interface RangeEnd
-	{
-		Range this[XlDirection Direction] { get; }
 	}
 }

@@ -35,9 +35,11 @@ namespace BELLERO.Text
 				int colMaxFile= sheet.Rows.Count;
 				int rowMaxFile= sheet.Columns.Count;
 
+				// The last row and column of the used range, gaps in its first column or row
+				// included.
 				Excel.Range used= sheet.UsedRange;
-				int rowMax= used.End[Excel.XlDirection.xlDown].Row;
-				int colMax= used.End[Excel.XlDirection.xlToRight].Column;
+				int rowMax= used.Row + used.Rows.Count - 1;
+				int colMax= used.Column + used.Columns.Count - 1;
 				if (colMax > rowMaxFile)
 					throw new Exception(Properties.Resources.StringErrXlsInvalidUsedRangeCols);
 				if (rowMax > colMaxFile)
