@@ -50,7 +50,7 @@ namespace HTMLGenerator
 					dir
 				);
 			}
-			Process.Start(dir);
+			Process.Start(BELLERO.PathUtil.FolderPath(dir));
 		}
 	}
 }

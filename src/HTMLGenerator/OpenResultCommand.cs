@@ -41,6 +41,10 @@ namespace HTMLGenerator
 				new ShellOpenCommand(this.parent, text, this.openByExplorer).DoImpl(exec);
 				return;
 			}
+			if (!exec)
+			{
+				return;
+			}
 			LocalBrowserIpcClient localBrowserIpcClient = new LocalBrowserIpcClient();
 			// A result of zero or less is treated as failure to reach a running local browser, so
 			// the executable is launched directly instead.

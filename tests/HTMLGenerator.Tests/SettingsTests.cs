@@ -69,7 +69,8 @@ namespace HTMLGenerator.Tests
 		[Fact]
 		public void ResultWindowListsResultsAndTheUpdateCount()
 		{
-			bool onlyUpdated = Settings.Get.ShowOnlyUpdatedResult;
+			bool onlyUpdated = Settings.Get.ShowOnlyUpdatedResult, useLocalBrowser = Settings.Get.UseLocalBrowser;
+			string localBrowserPath = Settings.Get.LocalBrowserPath;
 			using (var dir = new TempDir())
 			using (var form = new FormResult())
 			{
@@ -90,10 +91,22 @@ namespace HTMLGenerator.Tests
 					form.Task = task;
 					Assert.Equal(1, form.ListView.VirtualListSize);
 					Assert.Equal("b.html", form.Results.Single().Fname);
+
+					// Checking that the selected page can be opened starts no browser: this page cannot run.
+					var open = (OpenResultCommand)typeof(FormResult).GetField("openResultCommand", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+					Assert.False(open.Can());
+					Settings.Get.UseLocalBrowser = true;
+					Settings.Get.LocalBrowserPath = dir.File("out/b.html");
+					// Under Mono a list view keeps a selection only once its window exists.
+					Assert.NotEqual(IntPtr.Zero, form.ListView.Handle);
+					form.ListView.SelectedIndices.Add(0);
+					Assert.True(open.Can());
 				}
 				finally
 				{
 					Settings.Get.ShowOnlyUpdatedResult = onlyUpdated;
+					Settings.Get.UseLocalBrowser = useLocalBrowser;
+					Settings.Get.LocalBrowserPath = localBrowserPath;
 				}
 			}
 		}
