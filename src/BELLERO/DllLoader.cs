@@ -33,6 +33,8 @@ namespace BELLERO
 
         public void Load(string fname)
         {
+            // A module loaded before is released first, so its handle is not lost.
+            Free();
             hModule = LoadLibrary(fname);
             if (hModule == IntPtr.Zero)
             {
@@ -49,6 +51,7 @@ namespace BELLERO
             {
                 Marshal.ThrowExceptionForHR(Marshal.GetHRForLastWin32Error());
             }
+            hModule = IntPtr.Zero;
         }
 
         #endregion

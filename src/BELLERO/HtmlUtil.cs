@@ -10,9 +10,10 @@ namespace BELLERO
 		/// Blocks the calling thread, pumping messages, until the page loads or the timeout throws.
 		/// </summary>
 		public static string TitleFromUrl(string url) {
-			HiddenWebBrowser b = new HiddenWebBrowser();
-			b.NavigateAndWait(url);
-			return b.DocumentTitle;
+			using (HiddenWebBrowser b = new HiddenWebBrowser()) {
+				b.NavigateAndWait(url);
+				return b.DocumentTitle;
+			}
 		}
 
 		public static string TitleFromUrlNoThrow(string url) {

@@ -23,13 +23,15 @@ namespace BELLERO
 				// Scales only the alpha channel; for example 0.5 halves every pixel's opacity.
 				cm.Matrix33 = alpha;
 				cm.Matrix44 = 1.0f;
-				ImageAttributes attr = new ImageAttributes();
-				attr.SetColorMatrix(cm);
-				g.DrawImage(src, 
-				            new Rectangle(0, 0, src.Width, src.Height),
-				            0, 0, src.Width, src.Height,
-				            GraphicsUnit.Pixel, 
-				            attr);
+				using (ImageAttributes attr = new ImageAttributes())
+				{
+					attr.SetColorMatrix(cm);
+					g.DrawImage(src, 
+					            new Rectangle(0, 0, src.Width, src.Height),
+					            0, 0, src.Width, src.Height,
+					            GraphicsUnit.Pixel, 
+					            attr);
+				}
 			}
 			return bmp;
 		}
