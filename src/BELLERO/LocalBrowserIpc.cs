@@ -33,8 +33,8 @@ namespace BELLERO
 				
 				// Unknown message types are dropped; only Open is queued.
 				switch (x.Type.ToInt64()) {
-				case 0 : // Open
-					d.Info = x.DesirializeString();
+				case (long)Type.Open:
+					d.Info = x.DeserializeString();
 					Queue.Enqueue(d);
 					break;
 				}

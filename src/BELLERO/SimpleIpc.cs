@@ -114,7 +114,7 @@ namespace BELLERO
 				d.Type = cds.dwData;
 				d.Data = new byte[cds.cbData];
 				// Checked before copying so a size that does not fit in an int is dropped.
-				if ( 0x7fffffff < cds.cbData )
+				if ( int.MaxValue < cds.cbData )
 				{
 					return;
 				}

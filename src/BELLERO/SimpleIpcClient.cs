@@ -17,7 +17,7 @@ namespace BELLERO
 			Data = Encoding.Unicode.GetBytes(text);
 		}
 
-		public string DesirializeString()
+		public string DeserializeString()
 		{
 			return Encoding.Unicode.GetString(Data);
 		}
