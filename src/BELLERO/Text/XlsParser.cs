@@ -32,21 +32,21 @@ namespace BELLERO.Text
 				Excel.Worksheet sheet= wbook.Worksheets[1];
 				// Sheet-wide totals. Each used-range end is checked against the total of its own
 				// dimension.
-				int colMaxFile= sheet.Rows.Count;
-				int rowMaxFile= sheet.Columns.Count;
+				int rowMaxFile= sheet.Rows.Count;
+				int colMaxFile= sheet.Columns.Count;
 
 				// The last row and column of the used range, gaps in its first column or row
 				// included.
 				Excel.Range used= sheet.UsedRange;
 				int rowMax= used.Row + used.Rows.Count - 1;
 				int colMax= used.Column + used.Columns.Count - 1;
-				if (colMax > rowMaxFile)
+				if (colMax > colMaxFile)
 					throw new Exception(Properties.Resources.StringErrXlsInvalidUsedRangeCols);
-				if (rowMax > colMaxFile)
+				if (rowMax > rowMaxFile)
 					throw new Exception(Properties.Resources.StringErrXlsInvalidUsedRangeRows);
 				// When the used range runs to the sheet edge in both directions, the first sheet
 				// is taken as empty.
-				if ((colMax == rowMaxFile) && (rowMax == colMaxFile))
+				if ((colMax == colMaxFile) && (rowMax == rowMaxFile))
 					throw new Exception(Properties.Resources.StringErrXls1stSheetEmpty);
 
 				// Progress is measured in rows: each event reports its 1-based row as StreamPos
