@@ -40,17 +40,17 @@ namespace HTMLGenerator
 			Result	r = form.Results[index];
 
 			// Result names are relative to SavePath.
-			string	dir = BELLERO.PathUtil.Append(form.Task.SavePath, r.Fname);
+			string	path = BELLERO.PathUtil.Append(form.Task.SavePath, r.Fname);
 
 			// Process.Start would otherwise fail with a less useful error for a missing file.
-			if (!File.Exists(dir))
+			if (!File.Exists(path))
 			{
 				throw new FileNotFoundException(
 					string.Format(BELLERO.Properties.Resources.StringErrFileNotFound),
-					dir
+					path
 				);
 			}
-			Process.Start(BELLERO.PathUtil.FolderPath(dir));
+			Process.Start(BELLERO.PathUtil.FolderPath(path));
 		}
 	}
 }

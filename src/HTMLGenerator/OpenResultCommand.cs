@@ -31,14 +31,14 @@ namespace HTMLGenerator
 			{
 				throw new Exception(Properties.Resources.StringErrOpenResultMultiple);
 			}
-			int num = this.listView.SelectedIndices[0];
-			Result result = this.form.Results[num];
-			string text = PathUtil.Append(this.form.Task.SavePath, result.Fname);
+			int index = this.listView.SelectedIndices[0];
+			Result result = this.form.Results[index];
+			string path = PathUtil.Append(this.form.Task.SavePath, result.Fname);
 			// Shell open is used when explicitly requested or when the local browser is turned
 			// off.
 			if (this.openByExplorer || !Settings.Get.UseLocalBrowser)
 			{
-				new ShellOpenCommand(this.parent, text, this.openByExplorer).DoImpl(exec);
+				new ShellOpenCommand(this.parent, path, this.openByExplorer).DoImpl(exec);
 				return;
 			}
 			if (!exec)
@@ -48,25 +48,25 @@ namespace HTMLGenerator
 			LocalBrowserIpcClient localBrowserIpcClient = new LocalBrowserIpcClient();
 			// A result of zero or less is treated as failure to reach a running local browser, so
 			// the executable is launched directly instead.
-			if (localBrowserIpcClient.Open(text, 1) <= 0)
+			if (localBrowserIpcClient.Open(path, 1) <= 0)
 			{
-				string text2 = Settings.Get.LocalBrowserPath;
+				string browserPath = Settings.Get.LocalBrowserPath;
 				// The chosen path is stored in Settings; cancelling the dialog opens nothing.
-				if (string.IsNullOrEmpty(text2) || !File.Exists(text2))
+				if (string.IsNullOrEmpty(browserPath) || !File.Exists(browserPath))
 				{
 					OpenFileDialog openFileDialog = OpenResultCommand.CreateOpenFileDialog();
 					if (openFileDialog.ShowDialog(this.parent) != DialogResult.OK)
 					{
 						return;
 					}
-					Settings.Get.LocalBrowserPath = (text2 = openFileDialog.FileName);
+					Settings.Get.LocalBrowserPath = (browserPath = openFileDialog.FileName);
 				}
 				// The path is quoted so that spaces in it reach the browser as a single argument.
 				StringBuilder stringBuilder = new StringBuilder();
 				stringBuilder.Append("\"");
-				stringBuilder.Append(text);
+				stringBuilder.Append(path);
 				stringBuilder.Append("\"");
-				Process.Start(text2, stringBuilder.ToString());
+				Process.Start(browserPath, stringBuilder.ToString());
 			}
 		}
 

@@ -14,12 +14,12 @@ namespace HTMLGenerator
 
 		public static ColumnHeader[] CreateColumns()
 		{
-			ColumnHeader[] array = new ColumnHeader[2];
-			array[0] = new ColumnHeader();
-			array[0].Text = Properties.Resources.StringColRecordNo;
-			array[1] = new ColumnHeader();
-			array[1].Text = Properties.Resources.StringColFname;
-			return array;
+			ColumnHeader[] columns = new ColumnHeader[ColCount];
+			columns[0] = new ColumnHeader();
+			columns[0].Text = Properties.Resources.StringColRecordNo;
+			columns[1] = new ColumnHeader();
+			columns[1].Text = Properties.Resources.StringColFname;
+			return columns;
 		}
 
 		public string GetCol(int index)
@@ -42,9 +42,8 @@ namespace HTMLGenerator
 			listViewItem.Text = this.GetCol(0);
 			// Rows that were not updated are drawn gray (level 140).
 			listViewItem.ForeColor = (this.Updated ? Color.Black : ColorUtil.Gray(140));
-			// Starts at 1 because column 0 is the item's own text; the upper bound must track
-			// ColCount.
-			for (int i = 1; i < 2; i++)
+			// Starts at 1 because column 0 is the item's own text.
+			for (int i = 1; i < ColCount; i++)
 			{
 				ListViewItem.ListViewSubItem listViewSubItem = new ListViewItem.ListViewSubItem();
 				listViewSubItem.Text = this.GetCol(i);
