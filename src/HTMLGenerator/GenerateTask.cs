@@ -26,9 +26,9 @@ namespace HTMLGenerator
 		public bool UseFirstRowAsIndex;
 
 		// 内部ステータス、設定。
-		public int TemplateCodePage = 932;
-		public int IndexTemplateCodePage = 932;
-		public int DataCodePage = 932;
+		public int TemplateCodePage = Default.TemplateCodePage;
+		public int IndexTemplateCodePage = Default.IndexTemplateCodePage;
+		public int DataCodePage = Default.DataCodePage;
 		public TemplateText Template;
 		public IndexTemplateText IndexTemplate;
 		protected string IndexTempPath;
@@ -79,7 +79,7 @@ namespace HTMLGenerator
 		}
 
 		// n番目のレコードの番号。
-		public int RecordIndexNN
+		public int RecordIndexNonNegative
 		{
 			get
 			{

@@ -35,8 +35,6 @@ namespace HTMLGenerator
 				// The log is opened before settings load so that failures while loading can be
 				// recorded; the finally block always closes it.
 				BELLERO.Log.OpenInApplicationData("log.txt");
-				string text = BELLERO.Properties.Resources.StringCaptionCreateFolder;
-				string text2 = BELLERO.Text.Properties.Resources.StringCodePage1200;
 				// Registration state is loaded before Settings, and PeriodManager is initialised
 				// only after Settings, because it receives Settings.Get.
 				BELLERO.RegistManager.Get.LoadSettings(null);

@@ -115,13 +115,13 @@ namespace HTMLGenerator
 		{
 			try
 			{
-				ListUtil.Truncate<string>(this.MruHistory, 10);
-				ListUtil.Truncate<string>(this.TemplateHistory, 10);
-				ListUtil.Truncate<string>(this.IndexTemplateHistory, 10);
-				ListUtil.Truncate<string>(this.DataHistory, 10);
-				ListUtil.Truncate<string>(this.SaveHistory, 10);
-				ListUtil.Truncate<string>(this.FnamePostfixHistory, 10);
-				ListUtil.Truncate<string>(this.IndexFnameHistory, 10);
+				ListUtil.Truncate<string>(this.MruHistory, Default.MaxMruHistory);
+				ListUtil.Truncate<string>(this.TemplateHistory, Default.MaxHistory);
+				ListUtil.Truncate<string>(this.IndexTemplateHistory, Default.MaxHistory);
+				ListUtil.Truncate<string>(this.DataHistory, Default.MaxHistory);
+				ListUtil.Truncate<string>(this.SaveHistory, Default.MaxHistory);
+				ListUtil.Truncate<string>(this.FnamePostfixHistory, Default.MaxHistory);
+				ListUtil.Truncate<string>(this.IndexFnameHistory, Default.MaxHistory);
 				BaseSettings.SaveSettings<Settings>(this);
 			}
 			catch (Exception ex)
@@ -182,13 +182,13 @@ namespace HTMLGenerator
 		/// Code page 932 is the default text encoding for templates and data until settings
 		/// override it.
 		/// </summary>
-		public int TemplateCodePage = 932;
+		public int TemplateCodePage = Default.TemplateCodePage;
 
-		public int IndexTemplateCodePage = 932;
+		public int IndexTemplateCodePage = Default.IndexTemplateCodePage;
 
-		public int DataCodePage = 932;
+		public int DataCodePage = Default.DataCodePage;
 
-		public bool UseTemplate = true;
+		public bool UseTemplate = Default.UseTemplate;
 
 		/// <summary>
 		/// These fields start from the designer defaults; ResultColumnWidthes is sized from the
