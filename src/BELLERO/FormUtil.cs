@@ -216,7 +216,7 @@ public class FormUtil
 
 	static public Control HitTest(Control.ControlCollection controls, Point pos) {
 		foreach (Control control in controls) {
-			if (control.Visible == false || control.Visible == false) 
+			if (!control.Visible)
 				continue;
 			// Returns the first visible control in collection order whose bounds contain pos; pos
 			// is in the parent's coordinates.

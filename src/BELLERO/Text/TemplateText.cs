@@ -69,9 +69,9 @@ namespace BELLERO.Text
         /// </summary>
         protected Exception Exception(string err, List<TemplateVariable> expands)
         {
-            var path = new StringBuilder();
-            path.Append(err);
-            path.Append("\r\n");
+            var message = new StringBuilder();
+            message.Append(err);
+            message.Append("\r\n");
             int startLen = expands.Count;
             for (int i = 0; i < startLen; i++)
             {
@@ -82,30 +82,30 @@ namespace BELLERO.Text
                 var b = (i + 1 < startLen) ? expands[i + 1] : null;
                 var fn = (b == null) ? RootPath : b.Path;
 
-                path.Append("\r\n");
-                StrUtil.Append(path, a.Text, "\r\n", 32);
-                path.Append(" ");
+                message.Append("\r\n");
+                StrUtil.Append(message, a.Text, "\r\n", 32);
+                message.Append(" ");
                 if (b != null && b.Type == TemplateVariableType.Include)
                 {
-                    path.Append(a.LineNo);
-                    path.Append(": ");
-                    path.Append(b.Name);
+                    message.Append(a.LineNo);
+                    message.Append(": ");
+                    message.Append(b.Name);
                     if (b.Offset != 0)
                     {
-                        path.Append("[");
-                        path.Append(b.Offset);
-                        path.Append("]");
+                        message.Append("[");
+                        message.Append(b.Offset);
+                        message.Append("]");
                     }
                 }
                 else
                 {
-                    path.Append(a.LineNo);
-                    path.Append(": ");
-                    path.Append(fn);
+                    message.Append(a.LineNo);
+                    message.Append(": ");
+                    message.Append(fn);
                 }
             }
 
-            return new Exception(path.ToString());
+            return new Exception(message.ToString());
         }
         public Exception Exception(string err, TemplateVariable v)
         {
@@ -177,7 +177,7 @@ namespace BELLERO.Text
 
             if (ch == '\r')
             {
-                if (reader.Peek() == 0x0A)	// '\n'
+                if (reader.Peek() == '\n')
                     reader.Read();
                 return TemplateToken.CreateNewLine();
             }

@@ -52,14 +52,14 @@ namespace BELLERO.Text
                     isNewLine = false;
                     break;
                 }
-                if (ch == '\x0D')
+                if (ch == '\r')
                 {
                     isNewLine = true;
-                    if (reader.Peek() == 0x0A)
+                    if (reader.Peek() == '\n')
                         reader.Read();
                     break;
                 }
-                if (ch == '\x0A')
+                if (ch == '\n')
                 {
                     isNewLine = true;
                     break;

@@ -47,7 +47,7 @@ namespace BELLERO.Text
                 if (colCount == 0)
                     continue;
 
-                var recBegin = Args(stream, (string)null);
+                var recBegin = Args(stream, null);
                 OnBeginRecord(recBegin);
                 if (recBegin.Cancel)
                     return false;
@@ -65,7 +65,7 @@ namespace BELLERO.Text
                     colNo++;
                 }
 
-                var recEnd = Args(stream, (string)null);
+                var recEnd = Args(stream, null);
                 OnEndRecord(recEnd);
                 if (recEnd.Cancel)
                     return false;
